@@ -3,8 +3,8 @@ using System.Collections.Generic;
 
 namespace ExAPI.Repository.Interfaces
 {
-    internal interface IEmailRepository : IBaseRepository<EmailDomain>
+    internal interface IEmailRepository : IBaseRepository<Model.EmailDomain>
     {
-        List<EmailDomain> GetBy(EmailDomain param);
+        List<Model.EmailDomain> GetBy(Model.EmailDomain param);
     }
 }

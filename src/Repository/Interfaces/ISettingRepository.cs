@@ -1,0 +1,8 @@
+using ExAPI.Model;
+
+namespace ExAPI.Repository.Interfaces
+{
+    internal interface ISettingRepository : IBaseRepository<SettingDomain>
+    {
+    }
+}
