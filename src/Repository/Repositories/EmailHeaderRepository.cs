@@ -50,7 +50,7 @@ namespace ExAPI.Repository.Repositories
                                       SupplementalTextFilename = ehd.SupplementalTextFilename,
                                       TimeAcquired = ehd.TimeAcquired,
                                       User = ehd.User,
-                                  }).GroupBy(g => g.SenderEmailID).Select(f => f.FirstOrDefault()).ToList();
+                                  }).AsEnumerable().GroupBy(g => g.SenderEmailID).Select(f => f.FirstOrDefault()).ToList();
 
                 return listResult;
 
