@@ -41,8 +41,7 @@ namespace ExAPI.Repository.Repositories
                 db.RuleItems.Add(ruleItemData);
                 db.SaveChanges();
 
-                // Returns RuleID from the saved item, not the generated RuleItemID.
-                return ruleItemData.RuleID;
+                return ruleItemData.RuleItemID;
 
             }
             catch (Exception ex)
@@ -80,9 +79,7 @@ namespace ExAPI.Repository.Repositories
 
             if (ruleItemDomain != null)
             {
-                // The guard checks RuleID but the lookup uses RuleItemID, so an item with RuleID 0
-                // is never found even when its RuleItemID exists.
-                if (ruleItemDomain.RuleID > 0)
+                if (ruleItemDomain.RuleItemID > 0)
                 {
                     ruleItem = db.RuleItems.Find(ruleItemDomain.RuleItemID);
                 }

@@ -40,7 +40,7 @@ namespace ExAPI.Repository.Repositories
             bool ret = false;
             try
             {
-                UserEmailRule pdb = db.UserEmailRules.Find(userEmailRuleDomain.RuleID);
+                UserEmailRule pdb = db.UserEmailRules.Find(userEmailRuleDomain.EmailRuleID);
                 if (pdb != null)
                 {
                     db.UserEmailRules.Remove(pdb);
@@ -60,9 +60,9 @@ namespace ExAPI.Repository.Repositories
             if (userEmailRuleDomain != null)
             {
 
-                if (userEmailRuleDomain.RuleID > 0)
+                if (userEmailRuleDomain.EmailRuleID > 0)
                 {
-                    ret = db.UserEmailRules.Find(userEmailRuleDomain.RuleID);
+                    ret = db.UserEmailRules.Find(userEmailRuleDomain.EmailRuleID);
                 }
 
                 if (ret != null)
