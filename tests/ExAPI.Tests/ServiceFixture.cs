@@ -20,7 +20,7 @@ namespace ExAPI.Tests
     public class ServiceFixture : IDisposable
     {
         public const string BaseUrl = "http://localhost:8080/";
-        public readonly List<string> Mails = new List<string>();
+        private readonly List<string> mails = new List<string>();
         public readonly int SmtpPort;
         private readonly ServiceHost host;
         private readonly TcpListener smtp;
@@ -80,7 +80,7 @@ namespace ExAPI.Tests
 
         public string LastMail()
         {
-            lock (Mails) return Mails[Mails.Count - 1];
+            lock (mails) return mails[mails.Count - 1];
         }
 
         private void ServeSmtp()
@@ -103,7 +103,7 @@ namespace ExAPI.Tests
                             var mail = new StringBuilder();
                             while ((line = reader.ReadLine()) != null && line != ".")
                                 mail.AppendLine(line);
-                            lock (Mails) Mails.Add(mail.ToString());
+                            lock (mails) mails.Add(mail.ToString());
                         }
                         writer.WriteLine(verb == "QUIT" ? "221 bye" : "250 ok");
                         if (verb == "QUIT") break;
