@@ -19,7 +19,7 @@ namespace ExAPI.Tests
     /// </summary>
     public class ServiceFixture : IDisposable
     {
-        public const string BaseUrl = "http://localhost:8080/";
+        public readonly string BaseUrl;
         private readonly List<string> mails = new List<string>();
         public readonly int SmtpPort;
         private readonly ServiceHost host;
@@ -47,6 +47,7 @@ namespace ExAPI.Tests
 
             host = new ServiceHost(typeof(MainService));
             host.Open();
+            BaseUrl = host.BaseAddresses[0].ToString();
             Get<long>("Setting/SettingAdd", MailSetting(SmtpPort));
         }
 
@@ -132,7 +133,6 @@ namespace ExAPI.Tests
         public void Dispose()
         {
             host.Close();
-            smtp.Stop();
         }
     }
 
