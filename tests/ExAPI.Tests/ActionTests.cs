@@ -59,6 +59,11 @@ namespace ExAPI.Tests
             int groupId = (int)svc.Get<long>("ActionGroup/ActionGroupAdd", new ActionGroupDomain { Name = "Items" });
             var mail = new ActionGroupItemDomain { ActionGroupItemID = (int)svc.Post<long>("ActionGroupItem/ActionGroupItemAdd", new ActionGroupItemDomain { ActionGroupID = groupId, Value = "me@mail.test", ActionType = new ActionTypeDomain { Code = "MAIL" } }) };
             var sms = new ActionGroupItemDomain { ActionGroupItemID = (int)svc.Post<long>("ActionGroupItem/ActionGroupItemAdd", new ActionGroupItemDomain { ActionGroupID = groupId, Value = "555", ActionType = new ActionTypeDomain { Code = "SMS" } }) };
+            int types = svc.Get<List<ActionTypeDomain>>("ActionType/ActionTypeList").Count;
+            var sameType = new ActionGroupItemDomain { ActionGroupID = groupId, Value = "555", ActionType = svc.Post<ActionGroupItemDomain>("ActionGroupItem/ActionGroupItemRetrieve", sms).ActionType };
+            var again = new ActionGroupItemDomain { ActionGroupItemID = (int)svc.Post<long>("ActionGroupItem/ActionGroupItemAdd", sameType) };
+            Assert.Equal(sameType.ActionType.ActionTypeID, svc.Post<ActionGroupItemDomain>("ActionGroupItem/ActionGroupItemRetrieve", again).ActionTypeID);
+            Assert.Equal(types, svc.Get<List<ActionTypeDomain>>("ActionType/ActionTypeList").Count);
             var stored = svc.Post<ActionGroupItemDomain>("ActionGroupItem/ActionGroupItemRetrieve", mail);
             Assert.Equal("me@mail.test", stored.Value);
             Assert.Equal("MAIL", stored.ActionType.Code);

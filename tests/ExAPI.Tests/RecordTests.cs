@@ -72,6 +72,11 @@ namespace ExAPI.Tests
             var h3 = AddHeader("third", "2024-01-01 09:00", "s3@mail.test");
             var first = svc.Get<EmailHeaderDomain>("EmailHeader/EmailHeaderRetrieve", h1);
             Assert.Equal("s1@mail.test", first.Email.Email1);
+            int senders = svc.Get<List<EmailDomain>>("Email/EmailList").Count;
+            var sameSender = new EmailHeaderDomain { Subject = "again", Email = first.Email };
+            var h4 = new EmailHeaderDomain { EmailHeaderID = svc.Get<long>("EmailHeader/EmailHeaderAdd", sameSender) };
+            Assert.Equal(first.SenderEmailID, svc.Get<EmailHeaderDomain>("EmailHeader/EmailHeaderRetrieve", h4).SenderEmailID);
+            Assert.Equal(senders, svc.Get<List<EmailDomain>>("Email/EmailList").Count);
 
             var second = svc.Get<EmailHeaderDomain>("EmailHeader/EmailHeaderRetrieve", h2);
             second.SenderEmailID = first.SenderEmailID;

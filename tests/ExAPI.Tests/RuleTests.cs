@@ -64,6 +64,10 @@ namespace ExAPI.Tests
             var second = svc.Get<RuleItemDomain>("RuleItem/RuleItemRetrieve", new RuleItemDomain { RuleItemID = (int)secondId });
             Assert.Equal("b", second.Condition);
             Assert.Equal("TO", second.RuleType.Code);
+            int types = svc.Get<List<RuleTypeDomain>>("RuleType/RuleTypeList").Count;
+            long sameTypeId = svc.Get<long>("RuleItem/RuleItemAdd", new RuleItemDomain { RuleID = ruleId, Sequence = 3, Condition = "d", RuleType = second.RuleType });
+            Assert.Equal(second.RuleTypeID, svc.Get<RuleItemDomain>("RuleItem/RuleItemRetrieve", new RuleItemDomain { RuleItemID = (int)sameTypeId }).RuleTypeID);
+            Assert.Equal(types, svc.Get<List<RuleTypeDomain>>("RuleType/RuleTypeList").Count);
 
             second.Condition = "c";
             Assert.True(svc.Get<bool>("RuleItem/RuleItemUpdate", second));

@@ -157,8 +157,8 @@ namespace ExAPI.Repository.Repositories
             {
                 ActionGroupID = actionGroupItem.ActionGroupID,
                 ActionGroupItemID = actionGroupItem.ActionGroupItemID,
-                ActionType = actionTypeRepository.ToDataEntity(actionGroupItem.ActionType),
-                ActionTypeID = actionGroupItem.ActionTypeID,
+                ActionType = actionGroupItem.ActionType.ActionTypeID > 0 ? null : actionTypeRepository.ToDataEntity(actionGroupItem.ActionType),
+                ActionTypeID = actionGroupItem.ActionType.ActionTypeID > 0 ? actionGroupItem.ActionType.ActionTypeID : actionGroupItem.ActionTypeID,
                 DateAdded = actionGroupItem.DateAdded,
                 DateUpdated = actionGroupItem.DateUpdated,
                 Enabled = actionGroupItem.Enabled,

@@ -70,7 +70,7 @@ namespace ExAPI.Repository.Repositories
                 Get(emailHeader);
 
                 // Adding the graph also adds the Email built by ToDataEntity, so a sender entity
-                // is inserted with the header unless its key already maps to one.
+                // is inserted with the header unless the sender already has a key.
                 db.EmailHeaders.Add(emailheader);
                 db.SaveChanges();
                 return emailheader.EmailHeaderID;
@@ -196,7 +196,7 @@ namespace ExAPI.Repository.Repositories
 
         /// <summary>
         /// Builds a new, untracked entity from the domain model, with a new Email entity built from
-        /// emailHeader.Email.
+        /// emailHeader.Email when that sender has no key yet; otherwise SenderEmailID takes its key.
         /// </summary>
         private EmailHeader ToDataEntity(Model.EmailHeaderDomain emailHeader)
         {
@@ -206,11 +206,11 @@ namespace ExAPI.Repository.Repositories
 
             var domainResult = new EmailHeader()
             {
-                Email = email.ToDataEntity(emailHeader.Email),
+                Email = emailHeader.Email.EmailID > 0 ? null : email.ToDataEntity(emailHeader.Email),
                 EmailHeaderID = emailHeader.EmailHeaderID,
                 Account = emailHeader.Account,
                 Server = emailHeader.Server,
-                SenderEmailID = emailHeader.SenderEmailID,
+                SenderEmailID = emailHeader.Email.EmailID > 0 ? emailHeader.Email.EmailID : emailHeader.SenderEmailID,
                 TimeAcquired = emailHeader.TimeAcquired,
                 ClientIP = emailHeader.ClientIP,
                 AuthenticationStatus = emailHeader.AuthenticationStatus,

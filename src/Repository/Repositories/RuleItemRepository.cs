@@ -148,8 +148,8 @@ namespace ExAPI.Repository.Repositories
         }
 
         /// <summary>
-        /// Also maps the nested RuleType through a separate repository, so a new RuleType entity is
-        /// attached to the graph.
+        /// Also maps the nested RuleType through a separate repository, so a RuleType without a key is
+        /// attached to the graph as a new entity; one with a key is referenced by RuleTypeID.
         /// </summary>
         public RuleItem ToDataEntity(Model.RuleItemDomain ruleItem)
         {
@@ -162,8 +162,8 @@ namespace ExAPI.Repository.Repositories
                 LogicalOperator = ruleItem.LogicalOperator,
                 RuleID = ruleItem.RuleID,
                 RuleItemID = ruleItem.RuleItemID,
-                RuleType = ruleTypeRepository.ToDataEntity(ruleItem.RuleType),
-                RuleTypeID = ruleItem.RuleTypeID,
+                RuleType = ruleItem.RuleType.RuleTypeID > 0 ? null : ruleTypeRepository.ToDataEntity(ruleItem.RuleType),
+                RuleTypeID = ruleItem.RuleType.RuleTypeID > 0 ? ruleItem.RuleType.RuleTypeID : ruleItem.RuleTypeID,
                 Sequence = ruleItem.Sequence,
                 UserAdded = ruleItem.UserAdded,
                 UserUpdated = ruleItem.UserUpdated,
