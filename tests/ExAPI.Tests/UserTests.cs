@@ -29,6 +29,12 @@ namespace ExAPI.Tests
             {
                 Assert.Equal(-1, svc.Get<long>("User/UserAdd", new UserDomain { UserGUID = Guid.NewGuid(), EmailAddress = "nomail@example.com", Password = "x" }));
                 Assert.Null(svc.Get<UserDomain>("User/UserRetrieve", new UserDomain { EmailAddress = "nomail@example.com" }));
+
+                var noText = svc.MailSetting(svc.SmtpPort);
+                noText.EmailActivationText = null;
+                svc.Get<bool>("Setting/SettingUpdate", noText);
+                Assert.Equal(-1, svc.Get<long>("User/UserAdd", new UserDomain { UserGUID = Guid.NewGuid(), EmailAddress = "notext@example.com", Password = "x" }));
+                Assert.Null(svc.Get<UserDomain>("User/UserRetrieve", new UserDomain { EmailAddress = "notext@example.com" }));
             }
             finally
             {
@@ -65,6 +71,21 @@ namespace ExAPI.Tests
             Assert.True(svc.Get<bool>("User/UserChangePwd", change));
             Assert.Contains("changed for reset@example.com", svc.LastMail());
             Assert.Equal(1, svc.Get<int>("User/UserLogin", change));
+
+            Assert.True(svc.Get<bool>("User/UserReset", change));
+            Assert.Equal(1, svc.Get<int>("User/UserLogin", change));
+            Assert.Equal(1, svc.Get<UserDomain>("User/UserRetrieve", change).Verified);
+
+            svc.Get<bool>("Setting/SettingUpdate", svc.MailSetting(1));
+            try
+            {
+                Assert.False(svc.Get<bool>("User/UserReset", change));
+                Assert.Equal(1, svc.Get<UserDomain>("User/UserRetrieve", change).Verified);
+            }
+            finally
+            {
+                svc.Get<bool>("Setting/SettingUpdate", svc.MailSetting(svc.SmtpPort));
+            }
         }
 
         [Fact]

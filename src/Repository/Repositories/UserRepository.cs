@@ -52,7 +52,14 @@ namespace ExAPI.Repository.Repositories
                 }
             }
             catch (Exception ex)
-            { }
+            {
+                if (ret > 0)
+                {
+                    user.UserID = ret;
+                    Delete(user);
+                    ret = -1;
+                }
+            }
 
             return ret;
         }
@@ -143,7 +150,7 @@ namespace ExAPI.Repository.Repositories
             else
                 return 0;
 
-            return 0;
+            return 1;
         }
         private string encriptRetIzq(string password,string salt)
         {
@@ -183,11 +190,11 @@ namespace ExAPI.Repository.Repositories
                 {
                     var paramReset = this.ToDataEntity(user);
                     paramReset.Verified = 2;
-                    this.Update(this.ToDomainModel(paramReset));
+                    return this.Update(this.ToDomainModel(paramReset));
                 }
                 
                
-                return true;
+                return false;
             }
             else
                 return false;
@@ -208,8 +215,7 @@ namespace ExAPI.Repository.Repositories
                 string salt = Guid.NewGuid().ToString();
                 paramReset.Password = hs.MD5CalcString(paramReset.Password + hs.MD5CalcString(salt)) + ":" + hs.MD5CalcString(salt);
 
-                this.Update(this.ToDomainModel(paramReset));
-                return true;
+                return this.Update(this.ToDomainModel(paramReset));
             }
             else
                 return false;
