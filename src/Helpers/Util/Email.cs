@@ -1,5 +1,4 @@
 using ExAPI.Model;
-using ExAPI.Repository.Interfaces;
 using ExAPI.Repository.Repositories;
 using System;
 using System.Linq;
@@ -13,8 +12,7 @@ namespace ExAPI.Helpers.Util
         public static bool SendActivationEmail(UserDomain user)
         {
             SettingRepository srepo = new SettingRepository();
-            SettingDomain setup = new SettingDomain();
-            setup = ((IBaseRepository<SettingDomain>)srepo).List.FirstOrDefault<SettingDomain>();
+            SettingDomain setup = srepo.List.FirstOrDefault();
             bool emailSent = false;
             if (setup != null)
             {
@@ -54,8 +52,7 @@ namespace ExAPI.Helpers.Util
         internal static bool SendForgotEmail(UserDomain user)
         {
             SettingRepository srepo = new SettingRepository();
-            SettingDomain setup = new SettingDomain();
-            setup = ((IBaseRepository<SettingDomain>)srepo).List.FirstOrDefault<SettingDomain>();
+            SettingDomain setup = srepo.List.FirstOrDefault();
             bool emailSent = false;
             if (setup != null)
             {
@@ -74,8 +71,7 @@ namespace ExAPI.Helpers.Util
         internal static bool SendChangedPwdEmail(UserDomain user)
         {
             SettingRepository srepo = new SettingRepository();
-            SettingDomain setup = new SettingDomain();
-            setup = ((IBaseRepository<SettingDomain>)srepo).List.FirstOrDefault<SettingDomain>();
+            SettingDomain setup = srepo.List.FirstOrDefault();
             bool emailSent = false;
             if (setup != null)
             {
